@@ -1,5 +1,4 @@
 using UnityEngine;
-using GooglePlayGames;
 
 /// <summary>
 /// One script for many menu buttons; the first true flag in the chain decides what a click does.
