@@ -60,6 +60,9 @@ public class Dashboard : MonoBehaviour {
 
 		if(carMain.Truck.leftBlinkers)
 		{
+			// A switch straight across from the other side leaves that side dark.
+			rightBlink.color = Color.grey;
+			rArrow.color = Color.white;
 			// Whole seconds alternate 0 and 1, so the blinker is lit on every odd second and dark
 			// on every even one.
 			restSeconds = (int)(Time.time % 2);
@@ -76,6 +79,8 @@ public class Dashboard : MonoBehaviour {
 		}
 		else if(carMain.Truck.rightBlinkers)
 		{
+			leftBlink.color = Color.grey;
+			lArrow.color = Color.white;
 			restSeconds = (int)(Time.time % 2);
 			if(restSeconds == 1)
 			{

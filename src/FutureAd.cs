@@ -34,7 +34,7 @@ public class FutureAd : MonoBehaviour {
 			// The banner image is only requested once a valid http or https link has been read.
 			if(www.text != string.Empty && IsWebLink(www.text))
 			{
-				link_url = www.text;
+				link_url = www.text.Trim();
 				var www2 = new WWW("http://www.selvonex.com/ad.png");
 				StartCoroutine(WaitForTexture(www2));
 			}
@@ -49,8 +49,7 @@ public class FutureAd : MonoBehaviour {
 	private static bool IsWebLink(string text)
 	{
 		Uri uri;
-		// Surrounding whitespace is trimmed for the check only; the stored link keeps the raw
-		// text.
+		// Surrounding whitespace is trimmed, here and in the stored link.
 		if(!Uri.TryCreate(text.Trim(), UriKind.Absolute, out uri)) return false;
 		return uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps;
 	}

@@ -106,6 +106,11 @@ public class GameplayTests : PlayerTest
 		Run("frames 1", "set Main " + blinker + " false", "frames 1");
 		Assert.Equal(Color.grey, icon.color);
 		Assert.Equal(Color.white, arrow.color);
+		string other = blinker == "leftBlinkers" ? "rightBlinkers" : "leftBlinkers";
+		Time.time = 4.99f;
+		Run("set Main " + blinker + " true", "frames 1", "set Main " + blinker + " false", "set Main " + other + " true", "frames 1");
+		Assert.Equal(Color.grey, icon.color);
+		Assert.Equal(Color.white, arrow.color);
 	}
 
 	[Fact]
