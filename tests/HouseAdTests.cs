@@ -23,7 +23,8 @@ public class HouseAdTests : PlayerTest
 		IWebProxy direct = HttpClient.DefaultProxy;
 		int port = FreePort();
 		new Thread(() => AdServer.Main(new[] { port.ToString() })) { IsBackground = true }.Start();
-		SpinWait.SpinUntil(() => { try { new TcpClient("127.0.0.1", port).Dispose(); return true; } catch (SocketException) { return false; } }, 10000);
+		// A connection made while the listener starts can crash it, so the test waits for its word.
+		SpinWait.SpinUntil(() => System.Array.IndexOf(Printed, "ad server on port " + port) >= 0, 10000);
 		string link = Path.Combine(System.AppContext.BaseDirectory, "ad.txt");
 		string text = File.ReadAllText(link);
 		try
