@@ -45,18 +45,18 @@ public class Dashboard : MonoBehaviour {
 		else
 		{
 			// 0.621 converts km/h to mph, e.g. 100 km/h shows as 62.1 MPH.
-			speedText.text = ((double)carMain.Truck.speed*0.621).ToString() + "\n MPH";
+			speedText.text = (carMain.Truck.speed*0.621).ToString() + "\n MPH";
 		}
 
 		float time_float =  carMain.dayNight.timeInHours;
 		int hours = (int)time_float;
 		// The fractional hour is turned into minutes: 14.5 gives 50, then 50 * 60 / 100 = 30,
 		// shown as "14:30".
-		int ms = (int)((time_float - Mathf.Floor(time_float)) * 100f);
-		ms = (ms * 60) / 100;
+		int minutes = (int)((time_float - Mathf.Floor(time_float)) * 100f);
+		minutes = (minutes * 60) / 100;
 		// Single-digit minutes get a leading zero so 7 minutes reads ":07".
-		if(ms > 9)	timeText.text = hours.ToString() + ":" + ms.ToString();
-		else		timeText.text = hours.ToString() + ":0" + ms.ToString();
+		if(minutes > 9)	timeText.text = hours.ToString() + ":" + minutes.ToString();
+		else		timeText.text = hours.ToString() + ":0" + minutes.ToString();
 
 		if(carMain.Truck.leftBlinkers)
 		{
