@@ -60,7 +60,7 @@ public class LoadingScreen : MonoBehaviour {
 		if(done && !startedLoading)
 		{
 			startedLoading = true;
-			Level.SetTimesPlayed((Level.GetTimesPlayed() + 1));
+			Level.SetTimesPlayed(Level.GetTimesPlayed() + 1);
 			Application.LoadLevelAsync("MainMenu");
 		}
 
